@@ -68,8 +68,6 @@ public class save_load : MonoBehaviour {
 				J_SaveData.SetInt ("wave", key_enter_script.wave_level);//保存する箱	
 			}
 			J_SaveData.SetFloat ("exp", key_enter_script.exp);//保存する箱	
-			// The start flag is saved as a float but read back with GetInt on load, so the two
-			// calls use different value types for one key.
 			J_SaveData.SetFloat ("game_start_once", button_script.start_game_st);//保存する箱
 			J_SaveData.SetInt ("scene0", image_change.load_change0_int);//保存する箱
 			J_SaveData.SetInt ("scene1", image_change.load_change1_int);//保存する箱
@@ -98,7 +96,7 @@ public class save_load : MonoBehaviour {
 			key_enter_script.exp = J_SaveData.GetFloat ("exp",0);//呼び出し
 		
 		
-			button_script.start_game_st = J_SaveData.GetInt ("game_start_once",0);
+			button_script.start_game_st = (int)J_SaveData.GetFloat ("game_start_once",0);
 
 			// Scene flags default to 0 (locked) when never saved.
 			image_change.load_change0_int = J_SaveData.GetInt ("scene0", 0);
