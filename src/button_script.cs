@@ -228,9 +228,10 @@ public class button_script : MonoBehaviour {
 	public void OnClick()
 	{
 		
-		// Static flag read by text_script; the name suggests it skips text, but this code only
-		// sets it.
+		// Turns on auto-advance in the story scenes: text_script for the results, text0_only_script
+		// for the opening.
 		text_script.skip_on = true;
+		text0_only_script.skip_on = true;
 
 		Debug.Log("Button click!");
 	}

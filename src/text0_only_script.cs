@@ -41,8 +41,8 @@ public class text0_only_script : MonoBehaviour
 			image.sprite = image_list [next_click];
 			//クリックされている分すなわち番号　が　箱の中に入っているテキストの数より小さかったらクリックを受け付ける処理
 			if (text_list.Count > next_click + 1) {
-				// Skipping only counts down while the shared skip_on is true; Start clears it for
-				// every instance.
+				// Skipping counts down while the shared skip_on is true: Start clears it and the skip
+				// button sets it.
 				if (skip_on) {
 					//スキップ画面タッチやキーでスキップオンにする 待ち時間を減らす
 					page_skip_time -= Time.deltaTime;
