@@ -25,6 +25,7 @@ public static class Host
 
     public static void Start()
     {
+        quit = false;
         Scenes.Register();
         Application.quitting += () => quit = true;
         Engine.Load("title");
@@ -50,7 +51,7 @@ public static class Host
                 break;
             case "hold" when word.Length == 3 && Key(word[1]) != null && Seconds(word[2]) != null:
                 Input.Hold(Key(word[1]).Value);
-                Engine.Run(Seconds(word[2]).Value);
+                Run(Seconds(word[2]).Value);
                 Input.Release(Key(word[1]).Value);
                 Engine.Frame();
                 break;
@@ -63,9 +64,10 @@ public static class Host
             case "mouse" when word.Length == 1:
                 Input.Click();
                 Engine.Frame();
+                Engine.Frame();
                 break;
             case "wait" when word.Length == 2 && Seconds(word[1]) != null:
-                Engine.Run(Seconds(word[1]).Value);
+                Run(Seconds(word[1]).Value);
                 break;
             default:
                 return "unknown command: " + line.Trim() + " (press KEY..., hold KEY SECONDS, click BUTTON, mouse, wait SECONDS)\n";
@@ -76,8 +78,14 @@ public static class Host
         return Screen();
     }
 
+    // Frames for this many seconds, or until the game quits.
+    static void Run(float seconds)
+    {
+        for (int i = (int)Math.Round(seconds / Engine.FrameTime); i > 0 && !quit; i--) Engine.Frame();
+    }
+
     static KeyCode? Key(string name) =>
-        name.Length == 1 && Enum.TryParse(name.ToUpperInvariant(), out KeyCode key) ? key : (KeyCode?)null;
+        name.Length == 1 && char.IsAsciiLetter(name[0]) ? Enum.Parse<KeyCode>(name.ToUpperInvariant()) : (KeyCode?)null;
 
     static float? Seconds(string text) =>
         float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float s) && s >= 0 ? s : (float?)null;

@@ -69,11 +69,6 @@ namespace UnityEngine
             if (pending != null) Load(pending);
         }
 
-        public static void Run(float seconds)
-        {
-            for (int i = (int)Math.Round(seconds / FrameTime); i > 0 && !Application.quit; i--) Frame();
-        }
-
         static void Call(MonoBehaviour b, string name)
         {
             var key = (b.GetType(), name);
@@ -167,18 +162,13 @@ namespace UnityEngine
 
     public static class Application
     {
-        internal static bool quit;
         public static event Action quitting;
 
         /// <summary>Where the save is kept: the PERSISTENT_DATA_PATH setting, else ./save.</summary>
         public static string persistentDataPath =>
             Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") is string path && path != "" ? path : Path.Combine(Directory.GetCurrentDirectory(), "save");
 
-        public static void Quit()
-        {
-            quit = true;
-            quitting?.Invoke();
-        }
+        public static void Quit() => quitting?.Invoke();
     }
 
     public static class Debug
