@@ -9,17 +9,20 @@ using UnityEngine;
 /// </summary>
 public static class J_SaveData
 {
-    static Dictionary<string, int> ints = new Dictionary<string, int>();
-    static Dictionary<string, float> floats = new Dictionary<string, float>();
-    static bool loaded;
+    static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+    static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+    static string loadedFrom;
 
     static string FilePath => Path.Combine(Application.persistentDataPath, "save_data.txt");
 
-    // One line a value: "int" or "float", the key and the value, tab-separated.
+    // Reads the file once for each place it is kept. One line a value: "int" or "float", the
+    // key and the value, tab-separated.
     static void Load()
     {
-        if (loaded) return;
-        loaded = true;
+        if (FilePath == loadedFrom) return;
+        loadedFrom = FilePath;
+        ints.Clear();
+        floats.Clear();
         if (!File.Exists(FilePath)) return;
         foreach (string line in File.ReadAllLines(FilePath))
         {
