@@ -160,10 +160,11 @@ public class JobTests : Play
         Frames(1);
         Assert.Contains("wave_start", Sounds);
 
+        key_enter_script.wave_level = 2;
         key_enter_script.wave_time = 0.01f;
         Frames(1);
-        Assert.Equal(20, key_enter_script.exp);
-        Assert.Equal(2, key_enter_script.wave_level);
+        Assert.Equal(10 + 10 * 2, key_enter_script.exp);
+        Assert.Equal(3, key_enter_script.wave_level);
         Assert.Equal(600, key_enter_script.wave_time);
         Assert.Contains("wave_end", Sounds);
 
@@ -195,6 +196,10 @@ public class JobTests : Play
         Assert.Equal(Color.white, Icon("level_icon").color);
         Assert.Contains("  build_bar: 10/10\n", Host.Screen());
         Assert.Contains("  hp: 10/10\n", Host.Screen());
+
+        key_enter_script.exp = 2;
+        Frames(1);
+        Assert.Equal(Color.white, Icon("plus_icon").color);
     }
 
     [Fact]
@@ -323,6 +328,8 @@ public class JobTests : Play
         Assert.Equal(11.25f, key_enter_script.build_level_exp);
         Assert.Equal(8, key_enter_script.exp);
         Assert.Equal(2.1f, key_enter_script.cost, 4);
+        Do("click plus");
+        Assert.Equal(8, key_enter_script.exp);
 
         Do("click level");
         Assert.Equal(2, key_enter_script.build_level);

@@ -190,8 +190,8 @@ public class RuleTests : Play
         Assert.Equal(9999999999999999999f, key_enter_script.exp);
     }
 
-    /// <summary>An enemy from the spawner, started, standing still where it is put.</summary>
-    static enemy_move Spawn(Vector3? at = null)
+    /// <summary>An enemy from the spawner, started, with no more to follow.</summary>
+    static enemy_move Spawn()
     {
         key_enter_script.wave_time = 450;
         Find<apear_script>().instantiate_time = -1;
@@ -199,11 +199,6 @@ public class RuleTests : Play
         key_enter_script.wave_time = 590;
         enemy_move enemy = All<enemy_move>().Last();
         Frames(1);
-        if (at != null)
-        {
-            enemy.active_flag = false;
-            enemy.transform.position = at.Value;
-        }
         return enemy;
     }
 
@@ -214,7 +209,9 @@ public class RuleTests : Play
         Do("press J");
         var trap = Find<weapon_script>();
         Vector3 place = trap.transform.position;
-        enemy_move far = Spawn(place + new Vector3(6, 0, 0));
+        enemy_move far = Spawn();
+        far.active_flag = false;
+        far.transform.position = place + new Vector3(6, 0, 0);
         Frames(10);
         Assert.Equal(80, far.enemy_hp);
         Assert.Equal(2.02f, trap.weapon_hp, 4);
@@ -353,13 +350,14 @@ public class RuleTests : Play
     {
         Game();
         GameObject prefab = Find<move_action>().weaponOBj.GetComponent<weapon_script>().hit_effect_ob;
-        var rising = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<SkinnedMeshRenderer>();
+        var rising = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<effect_ui>();
         var falling = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<effect_ui>();
+        rising.key_max = 40;
         falling.key_plus = 1;
         falling.key_min = 50;
         falling.key_max = 10;
-        Frames(60);
-        Assert.Equal(100, rising.GetBlendShapeWeight(0));
+        Frames(25);
+        Assert.Equal(40, rising.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(0));
         Assert.Equal(10, falling.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(0));
     }
 
