@@ -222,17 +222,6 @@ public class JobTests : Play
         Assert.Equal((apear_script.enemy_type_enu)spawner.random_color, spawner.enemy_type_enu_select);
     }
 
-    /// <summary>One enemy from the spawner's wave 1 table, started, with no more to follow.</summary>
-    static enemy_move Spawn(float waveTime)
-    {
-        var spawner = Find<apear_script>();
-        key_enter_script.wave_time = waveTime;
-        spawner.instantiate_time = -1;
-        Frames(3);
-        key_enter_script.wave_time = 590;
-        return Find<enemy_move>();
-    }
-
     [Fact]
     public void Enemies_walk_the_road_hit_the_base_and_die_at_hp_0()
     {

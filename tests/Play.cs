@@ -76,6 +76,21 @@ public abstract class Play : IDisposable
         return Find<key_enter_script>();
     }
 
+    /// <summary>
+    /// One enemy from the spawner's wave 1 table for the band of waveTime, started, with no more
+    /// to follow.
+    /// </summary>
+    protected static enemy_move Spawn(float waveTime = 450)
+    {
+        key_enter_script.wave_time = waveTime;
+        Find<apear_script>().instantiate_time = -1;
+        Frames(2);
+        key_enter_script.wave_time = 590;
+        enemy_move enemy = All<enemy_move>().Last();
+        Frames(1);
+        return enemy;
+    }
+
     /// <summary>The letter that the prompt asks for.</summary>
     protected static string Prompt(string text = "keyboard_player") => Shown(text).Substring(0, 1);
 }

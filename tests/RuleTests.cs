@@ -190,18 +190,6 @@ public class RuleTests : Play
         Assert.Equal(9999999999999999999f, key_enter_script.exp);
     }
 
-    /// <summary>An enemy from the spawner, started, with no more to follow.</summary>
-    static enemy_move Spawn()
-    {
-        key_enter_script.wave_time = 450;
-        Find<apear_script>().instantiate_time = -1;
-        Frames(2);
-        key_enter_script.wave_time = 590;
-        enemy_move enemy = All<enemy_move>().Last();
-        Frames(1);
-        return enemy;
-    }
-
     [Fact]
     public void A_trap_hits_only_the_nearest_enemy_and_only_in_range()
     {
