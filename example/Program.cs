@@ -14,6 +14,8 @@ public static class Host
 {
     public static bool quit;
 
+    static Host() => Application.quitting += () => quit = true;
+
     public static void Main()
     {
         Start();
@@ -27,7 +29,6 @@ public static class Host
     {
         quit = false;
         Scenes.Register();
-        Application.quitting += () => quit = true;
         Engine.Load("title");
         Engine.Frame();
     }

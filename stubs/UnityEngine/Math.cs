@@ -38,8 +38,6 @@ namespace UnityEngine
             if (distance <= maxDistanceDelta || distance == 0f) return target;
             return current + to * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
     }
 
     public struct Quaternion

@@ -31,8 +31,6 @@ namespace UnityEngine
         public override bool Equals(object other) => ReferenceEquals(this, other) || other is null && destroyed;
 
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
