@@ -19,12 +19,13 @@ public static class J_SaveData
     // key and the value, tab-separated.
     static void Load()
     {
-        if (FilePath == loadedFrom) return;
-        loadedFrom = FilePath;
+        string file = FilePath;
+        if (file == loadedFrom) return;
+        loadedFrom = file;
         ints.Clear();
         floats.Clear();
-        if (!File.Exists(FilePath)) return;
-        foreach (string line in File.ReadAllLines(FilePath))
+        if (!File.Exists(file)) return;
+        foreach (string line in File.ReadAllLines(file))
         {
             string[] part = line.Split('\t');
             if (part.Length != 3) continue;

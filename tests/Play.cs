@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -29,7 +28,6 @@ public abstract class Play : IDisposable
 
     // The game's statics as they are at launch.
     static readonly (FieldInfo field, object value)[] launch = typeof(key_enter_script).Assembly.GetTypes()
-        .Where(t => { RuntimeHelpers.RunClassConstructor(t.TypeHandle); return true; })
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
         .Where(f => !f.IsLiteral && !f.IsInitOnly)
         .Select(f => (f, f.GetValue(null)))
