@@ -38,7 +38,6 @@ public static class Host
     {
         string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (word.Length == 0) return "";
-        string scene = Engine.scene;
         switch (word[0])
         {
             case "press" when word.Length > 1 && word.Skip(1).All(k => Key(k) != null):
@@ -65,7 +64,6 @@ public static class Host
             case "mouse" when word.Length == 1:
                 Input.Click();
                 Engine.Frame();
-                Engine.Frame();
                 break;
             case "wait" when word.Length == 2 && Seconds(word[1]) != null:
                 Run(Seconds(word[1]).Value);
@@ -74,7 +72,10 @@ public static class Host
                 return "unknown command: " + line.Trim() + " (press KEY..., hold KEY SECONDS, click BUTTON, mouse, wait SECONDS)\n";
         }
         if (quit) return "";
-        // A scene that has just been loaded runs one frame before it is shown.
+        // What a player sees next: one more frame draws what the command's input did, and a
+        // scene that this frame loads runs its first frame before it is shown.
+        string scene = Engine.scene;
+        Engine.Frame();
         if (Engine.scene != scene) Engine.Frame();
         return Screen();
     }

@@ -118,6 +118,13 @@ public class JobTests : Play
         Assert.Equal(2, key_enter_script.player_level);
         Assert.Contains("key", Sounds);
         Assert.InRange(keys.key_select, 1, 25);
+        Assert.Contains("  hp: 30/30\n", Host.Screen());
+
+        // The screen after a press already shows the next prompt, so typing it scores each time.
+        Do("press " + Prompt());
+        Assert.Equal(10, key_enter_script.player_level_exp);
+        Do("press " + Prompt());
+        Assert.Equal(3, key_enter_script.player_level);
 
         Do("click build_keyboard");
         string prompt = Prompt("keyboard_build");
@@ -125,8 +132,8 @@ public class JobTests : Play
         Assert.Equal(Color.white, Icon("player_keyboard_icon").color);
         Assert.Equal(Color.black, Icon("build_keyboard_icon").color);
         Do("press " + prompt);
-        Assert.Equal(5 * 2 * 2 * 2 * 10, key_enter_script.build_level_exp);
-        Assert.Equal(2, key_enter_script.player_level);
+        Assert.Equal(6 * 3 * 3 * 3 * 10, key_enter_script.build_level_exp);
+        Assert.Equal(3, key_enter_script.player_level);
 
         Do("click player_keyboard");
         Assert.Equal(Color.black, Icon("player_keyboard_icon").color);
