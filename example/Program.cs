@@ -59,7 +59,6 @@ public static class Host
                 Button button = GameObject.Find(word[1])?.GetComponent<Button>();
                 if (button == null) return "no button '" + word[1] + "' in this scene\n";
                 button.onClick.Invoke();
-                if (!quit) Engine.Frame();
                 break;
             case "mouse" when word.Length == 1:
                 Input.Click();
