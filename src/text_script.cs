@@ -46,7 +46,7 @@ public class text_script : MonoBehaviour
 			//クリックされている分　すなわち番号 小さい順に image.sprite代入させる
 			image.sprite = image_list [next_click];
 			//クリックされている分すなわち番号　が　箱の中に入っているテキストの数より小さかったらクリックを受け付ける処理
-			if (text_list.Count > next_click + 1) {
+			if (text_list.Count > next_click) {
 				if (skip_on) {
 					//スキップ画面タッチやキーでスキップオンにする 待ち時間を減らす
 					page_skip_time -= Time.deltaTime;
@@ -85,7 +85,7 @@ public class text_script : MonoBehaviour
 			}
 
 			//箱に入ってるテキスト数がクリック回数よりも小さくなったら以下処理 
-			if (text_list.Count <= next_click + 1) {
+			if (text_list.Count <= next_click) {
 
 				if (!load_flag) {
 					async = SceneManager.LoadSceneAsync (scene_name_list [0]);//シーンの先読み　表示されない0行目の部分に表示される

@@ -78,6 +78,9 @@ public class JobTests : Play
         Assert.Equal("Enemies march on it, wave after wave.", Shown("line"));
         Assert.Equal("opening1", Icon("picture").sprite.name);
         Assert.Equal(new[] { "line0" }, Sounds);
+        Do("mouse");
+        Do("mouse");
+        Assert.Equal("Hold the tower!", Shown("line"));
 
         Do("click skip");
         Do("wait 0.5");
@@ -96,6 +99,8 @@ public class JobTests : Play
         Do("mouse");
         Assert.Equal("The enemies pass on down the road.", Shown("line"));
         Assert.Equal(new[] { "line0" }, Sounds);
+        Do("mouse");
+        Assert.Equal("Another tower waits for you.", Shown("line"));
         Do("click skip");
         Do("wait 0.5");
         Assert.Equal("title", Scene);
