@@ -48,9 +48,10 @@ public class enemy_move : MonoBehaviour {
 		enemy_hp = 50 + (key_enter_script.wave_level * 30);
 		enemy_power = (5 * key_enter_script.wave_level) * 10;
 			
-		// sharedMesh is changed here, so the new UVs show on every enemy that shares the mesh, not
-		// only this one.
-		Mesh hogehoge = enemy_body.GetComponent<SkinnedMeshRenderer>().sharedMesh;
+		// The UVs are changed on this enemy's own copy of the mesh, so enemies that share a mesh
+		// keep their own colours and the mesh keeps its first uv set.
+		SkinnedMeshRenderer body_renderer = enemy_body.GetComponent<SkinnedMeshRenderer>();
+		Mesh hogehoge = body_renderer.sharedMesh = Instantiate(body_renderer.sharedMesh);
 		switch (color_change) {
 		case uv_color_enu.green:
 			hogehoge.uv = hogehoge.uv;

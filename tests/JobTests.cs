@@ -239,11 +239,20 @@ public class JobTests : Play
     {
         Game();
         key_enter_script.defence_hp = 1000;
+        var prefabs = Find<apear_script>().course_ob_list;
+        Mesh shared = prefabs[0].GetComponent<SkinnedMeshRenderer>().sharedMesh = prefabs[1].GetComponent<SkinnedMeshRenderer>().sharedMesh;
         enemy_move walker = Spawn(350);
         Assert.Equal(2, walker.enemy_body.GetComponent<SkinnedMeshRenderer>().sharedMesh.uv[0].x);
         Assert.Equal(-1, walker.transform.TransformDirection(Vector3.forward).z, 3);
         Assert.Equal(24 - 0.05f, walker.transform.position.z, 3);
         Assert.Equal(3, walker.GetComponent<Animator>().speed, 3);
+        // A green enemy on the same mesh shows green, and the yellow one stays yellow.
+        GameObject green = Object.Instantiate(prefabs[0], Vector3.zero, Quaternion.identity);
+        Frames(1);
+        Assert.Equal(1, green.GetComponent<SkinnedMeshRenderer>().sharedMesh.uv[0].x);
+        Assert.Equal(2, walker.enemy_body.GetComponent<SkinnedMeshRenderer>().sharedMesh.uv[0].x);
+        Assert.Equal(1, shared.uv[0].x);
+        Object.Destroy(green);
         Do("wait 12");
         Assert.Equal(0, Tagged("Enemy"));
         Assert.Equal(750, key_enter_script.defence_hp);

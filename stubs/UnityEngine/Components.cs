@@ -18,6 +18,8 @@ namespace UnityEngine
         public Vector2[] uv5 { get => Get(4); set => Set(4, value); }
         public Vector2[] uv6 { get => Get(5); set => Set(5, value); }
         public Vector2[] uv7 { get => Get(6); set => Set(6, value); }
+
+        internal Mesh Copy() => new Mesh { name = name + "(Clone)", sets = (Vector2[][])sets.Clone() };
     }
 
     public class SkinnedMeshRenderer : Component

@@ -11,6 +11,8 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Engine.Copy(original, position, rotation);
 
+        public static Mesh Instantiate(Mesh original) => original.Copy();
+
         public static void Destroy(Object obj) => Engine.Destroy(obj, 0f);
 
         public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
