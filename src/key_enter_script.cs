@@ -337,16 +337,16 @@ public class key_enter_script : MonoBehaviour {
         }
 
 
-        // Values and maxima are re-applied each frame because the level-up code changes them. As
-        // in Start, value is set before maxValue, and the next frame settles any clamping.
-        p_slider_hp.value = defence_hp;
+        // Values and maxima are re-applied each frame because the level-up code changes them. Each
+        // maxValue is set before its value, so a value is not clamped to the old maximum.
         p_slider_hp.maxValue = defence_hp_max;
+        p_slider_hp.value = defence_hp;
         //player level バー
-        p_slider_player_level_bar.value = player_level_exp;
         p_slider_player_level_bar.maxValue = player_level_exp_max;
+        p_slider_player_level_bar.value = player_level_exp;
         //build level バー
-        p_slider_build_level_bar.value = build_level_exp;
         p_slider_build_level_bar.maxValue = build_level_exp_max;
+        p_slider_build_level_bar.value = build_level_exp;
     }
 
     void level_config() {
