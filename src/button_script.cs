@@ -248,7 +248,7 @@ public class button_script : MonoBehaviour {
 				
 				GameObject ob = weapon_ob_list [0];
 				// The weapon appears one unit above the player and uses this button's rotation.
-				GameObject ob_in = (GameObject)Instantiate (ob, new Vector3 (player.transform.position.x, player.transform.position.y + 1f, player.transform.position.z), transform.rotation);
+				GameObject ob_in = Instantiate (ob, new Vector3 (player.transform.position.x, player.transform.position.y + 1f, player.transform.position.z), transform.rotation);
 				ob_in.GetComponent<weapon_script> ().active_flag = true;
 				// Emptying the bar and setting cost_flag lets Onbuild_exp buy the next fill.
 				key_enter_script.build_level_exp = 0f;
@@ -260,7 +260,7 @@ public class button_script : MonoBehaviour {
 					key_enter_script.build_plus++;
 				}
 				key_enter_script.build_plus_flag_once = true;
-				GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+				GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 				// music_box.sources is shared and static, so it always points at the sound object
 				// created most recently.
 				music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
@@ -315,7 +315,7 @@ public class button_script : MonoBehaviour {
 				key_enter_script.build_plus++;
 			}
 			key_enter_script.build_plus_flag_once = true;
-			GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+			GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 			music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
 			music_box.sources.clip = sound_box_list [0];
 			ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;
@@ -336,7 +336,7 @@ public class button_script : MonoBehaviour {
 	/// </summary>
 	public void Onbuild_keyboard (){
 		key_enter_script.key_change = 1;
-		GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+		GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 		music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
 		music_box.sources.clip = sound_box_list [0];
 		ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;
@@ -347,7 +347,7 @@ public class button_script : MonoBehaviour {
 
 	public void Onplayer_keyboard (){
 		key_enter_script.key_change = 0;
-		GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+		GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 		music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
 		music_box.sources.clip = sound_box_list [0];
 		ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;

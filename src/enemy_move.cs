@@ -114,7 +114,7 @@ public class enemy_move : MonoBehaviour {
 							// 1000.
 							key_enter_script.defence_hp -= enemy_power * key_enter_script.wave_level * 5;
 
-							GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+							GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 							music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
 							music_box.sources.clip = sound_box_list [0];
 							ob_in_sound.GetComponent<AudioSource> ().volume = 0.6f;
@@ -145,7 +145,7 @@ public class enemy_move : MonoBehaviour {
 					// while the death animation plays.
 					tag = "Null";
 
-					GameObject ob_in_sound = (GameObject)Instantiate (sound_ob, this.transform.position, transform.rotation);
+					GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);
 					music_box.sources = ob_in_sound.GetComponent<AudioSource> ();
 					music_box.sources.clip = sound_box_list [1];
 					ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;

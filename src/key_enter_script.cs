@@ -181,7 +181,7 @@ public class key_enter_script : MonoBehaviour {
         if (defence_hp <= 0 && dead_flag == true) {
             Debug.Log("dead");
             //サウンド再生
-            var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+            var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
             // music_box.sources is a shared static, so it holds only the most recently spawned
             // source. The volume of 0.6 is set before Play, and onnryou is set on the spawned
             // music_play.
@@ -241,7 +241,7 @@ public class key_enter_script : MonoBehaviour {
         if (wave_time <= 500 && wave_flag == false) {
             Debug.Log("start");
             //サウンド再生
-            var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+            var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
             music_box.sources = go_show.GetComponent<AudioSource>();
             music_box.sources.clip = sound_box_list[1];
             go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -261,7 +261,7 @@ public class key_enter_script : MonoBehaviour {
             if (wave_flag == true) {
                 Debug.Log("end");
                 //サウンド再生
-                var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                 music_box.sources = go_show.GetComponent<AudioSource>();
                 music_box.sources.clip = sound_box_list[2];
                 go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -362,7 +362,7 @@ public class key_enter_script : MonoBehaviour {
             defence_hp_max += (player_level * 10);
 
             //サウンド再生
-            var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+            var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
             music_box.sources = go_show.GetComponent<AudioSource>();
             music_box.sources.clip = sound_box_list[3];
             go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -387,7 +387,7 @@ public class key_enter_script : MonoBehaviour {
             }
             if(build_level_up_sound_flag == true) {
                 //サウンド再生
-                var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                 music_box.sources = go_show.GetComponent<AudioSource>();
                 music_box.sources.clip = sound_box_list[4];
                 go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1047,7 +1047,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1071,7 +1071,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1091,7 +1091,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1111,7 +1111,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1131,7 +1131,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1151,7 +1151,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1171,7 +1171,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1191,7 +1191,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1211,7 +1211,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1231,7 +1231,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1251,7 +1251,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1271,7 +1271,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1291,7 +1291,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1311,7 +1311,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1331,7 +1331,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1351,7 +1351,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1371,7 +1371,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1391,7 +1391,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1411,7 +1411,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1431,7 +1431,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1451,7 +1451,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1471,7 +1471,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1491,7 +1491,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1511,7 +1511,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1531,7 +1531,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1551,7 +1551,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
@@ -1572,7 +1572,7 @@ public class key_enter_script : MonoBehaviour {
                         //レジスターに+
                         key_select_config();
                         //サウンド再生
-                        var go_show = (GameObject)Instantiate(sound_ob, transform.position, transform.rotation);
+                        var go_show = Instantiate(sound_ob, transform.position, transform.rotation);
                         music_box.sources = go_show.GetComponent<AudioSource>();
                         music_box.sources.clip = sound_box_list[5];
                         go_show.GetComponent<AudioSource>().volume = 0.6f;
