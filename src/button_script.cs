@@ -256,7 +256,7 @@ public class button_script : MonoBehaviour {
 				if (key_enter_script.build_plus_flag == true) {
 					// Raises the bar maximum by one eighth, for example from 80 to 90, and counts
 					// the raise in build_plus.
-					key_enter_script.build_level_exp_max = key_enter_script.build_level_exp_max + ((key_enter_script.build_level_exp_max * 1f) / 8f);
+					key_enter_script.build_level_exp_max = key_enter_script.build_level_exp_max + (key_enter_script.build_level_exp_max / 8f);
 					key_enter_script.build_plus++;
 				}
 				key_enter_script.build_plus_flag_once = true;
@@ -311,7 +311,7 @@ public class button_script : MonoBehaviour {
 			key_enter_script.build_level_exp = 0f;
 			key_enter_script.cost_flag = true;
 			if (key_enter_script.build_plus_flag == true) {
-				key_enter_script.build_level_exp_max = key_enter_script.build_level_exp_max + ((key_enter_script.build_level_exp_max * 1f) / 8f);
+				key_enter_script.build_level_exp_max = key_enter_script.build_level_exp_max + (key_enter_script.build_level_exp_max / 8f);
 				key_enter_script.build_plus++;
 			}
 			key_enter_script.build_plus_flag_once = true;

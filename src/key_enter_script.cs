@@ -285,14 +285,14 @@ public class key_enter_script : MonoBehaviour {
     /// when an action is available and black when it is not.
     /// </summary>
     void UI_display() {
-        player_level_Text.text = "player level " + player_level.ToString("0") + string.Empty;
-        build_level_Text.text = "trap level " + build_level.ToString("0") + string.Empty;
-        wave_level_Text.text = "wave  " + wave_level.ToString("0") + string.Empty;
-        wave_time_Text.text = "time " + wave_time.ToString("0") + string.Empty;
+        player_level_Text.text = "player level " + player_level.ToString("0");
+        build_level_Text.text = "trap level " + build_level.ToString("0");
+        wave_level_Text.text = "wave  " + wave_level.ToString("0");
+        wave_time_Text.text = "time " + wave_time.ToString("0");
         wave_bonus_Text.text = "× wave " + wave_level.ToString("0") + " bonus";
         cost_Text.text = "cost " + cost.ToString("0") + " ";
-        exp_Text.text = "exp " + exp.ToString("0") + string.Empty;
-        build_plus_Text.text = "+ " + build_plus.ToString("0") + string.Empty;
+        exp_Text.text = "exp " + exp.ToString("0");
+        build_plus_Text.text = "+ " + build_plus.ToString("0");
 
         if (build_level_exp >= build_level_exp_max) {
             // With a full build bar, the build icon depends on move_action.dist_enter: 0.8 or more
