@@ -246,9 +246,8 @@ public class button_script : MonoBehaviour {
 
 			if (move_action.dist_enter >= 0.8f) {
 				
-				GameObject ob = weapon_ob_list [0];
 				// The weapon appears one unit above the player and uses this button's rotation.
-				GameObject ob_in = Instantiate (ob, new Vector3 (player.transform.position.x, player.transform.position.y + 1f, player.transform.position.z), transform.rotation);
+				GameObject ob_in = Instantiate (weapon_ob_list [0], new Vector3 (player.transform.position.x, player.transform.position.y + 1f, player.transform.position.z), transform.rotation);
 				ob_in.GetComponent<weapon_script> ().active_flag = true;
 				// Emptying the bar and setting cost_flag lets Onbuild_exp buy the next fill.
 				key_enter_script.build_level_exp = 0f;

@@ -51,22 +51,22 @@ public class enemy_move : MonoBehaviour {
 		// The UVs are changed on this enemy's own copy of the mesh, so enemies that share a mesh
 		// keep their own colours and the mesh keeps its first uv set.
 		SkinnedMeshRenderer body_renderer = enemy_body.GetComponent<SkinnedMeshRenderer>();
-		Mesh hogehoge = body_renderer.sharedMesh = Instantiate(body_renderer.sharedMesh);
+		Mesh body_mesh = body_renderer.sharedMesh = Instantiate(body_renderer.sharedMesh);
 		switch (color_change) {
 		case uv_color_enu.green:
-			hogehoge.uv = hogehoge.uv;
+			body_mesh.uv = body_mesh.uv;
 			break;
 		case uv_color_enu.yellow:
-			hogehoge.uv = hogehoge.uv2;
+			body_mesh.uv = body_mesh.uv2;
 			break;
 		case uv_color_enu.red:
-			hogehoge.uv = hogehoge.uv3;
+			body_mesh.uv = body_mesh.uv3;
 			break;
 		case uv_color_enu.blue:
-			hogehoge.uv = hogehoge.uv4;
+			body_mesh.uv = body_mesh.uv4;
 			break;
 		case uv_color_enu.purple:
-			hogehoge.uv = hogehoge.uv5;
+			body_mesh.uv = body_mesh.uv5;
 			break;
 
 		}

@@ -95,12 +95,12 @@ if (active_flag) {
 
 									Destroy (ob, 0.2f);
 
-					GameObject zzz =  Instantiate (sound_ob, transform.position, transform.rotation);
-					music_box.sources = zzz.GetComponent<AudioSource>();
+					GameObject ob_in_sound =  Instantiate (sound_ob, transform.position, transform.rotation);
+					music_box.sources = ob_in_sound.GetComponent<AudioSource>();
 					music_box.sources.clip = sound_box_list[0];
-							zzz.GetComponent<AudioSource>().volume = 0.6f;
+							ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;
 					music_box.sources.Play ();
-					zzz.GetComponent<music_play>().onnryou = 0.2f;//音だけで音源を移動するのではないので変数sounの移動に依存しない音を作る
+					ob_in_sound.GetComponent<music_play>().onnryou = 0.2f;//音だけで音源を移動するのではないので変数sounの移動に依存しない音を作る
 
 							attack_flag = false;
 							}
@@ -118,12 +118,12 @@ if (active_flag) {
 			// 0 or below.
 			if (weapon_hp <= 0) {
 
-					GameObject zzz =  Instantiate (sound_ob, transform.position, transform.rotation);
-					music_box.sources = zzz.GetComponent<AudioSource>();
+					GameObject ob_in_sound =  Instantiate (sound_ob, transform.position, transform.rotation);
+					music_box.sources = ob_in_sound.GetComponent<AudioSource>();
 					music_box.sources.clip = sound_box_list[1];
-					zzz.GetComponent<AudioSource>().volume = 0.6f;
+					ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;
 					music_box.sources.Play ();
-					zzz.GetComponent<music_play>().onnryou = 0.2f;//音だけで音源を移動するのではないので変数sounの移動に依存しない音を作る
+					ob_in_sound.GetComponent<music_play>().onnryou = 0.2f;//音だけで音源を移動するのではないので変数sounの移動に依存しない音を作る
 			Destroy (this.gameObject);
 				
 		}
