@@ -266,8 +266,7 @@ public class button_script : MonoBehaviour {
 				music_box.sources.clip = sound_box_list [0];
 				ob_in_sound.GetComponent<AudioSource>().volume = 0.6f;
 				music_box.sources.Play ();
-				// onnryou is set on music_play after the volume, and what music_play does with it
-				// is not shown here.
+				// music_play starts fading the volume once onnryou seconds have passed.
 				ob_in_sound.GetComponent<music_play> ().onnryou = 0.2f;
 				key_enter_script.build_level_up_sound_flag = true;
 				Debug.Log ("build");

@@ -141,8 +141,8 @@ public class enemy_move : MonoBehaviour {
 					if (key_enter_script.exp >= 9999999999999999999f) {
 						key_enter_script.exp = 9999999999999999999f;
 					}
-					// Changing the tag presumably drops the enemy from searches by its old tag
-					// while the death animation plays.
+					// Changing the tag drops the enemy from the traps' search for Enemy while the
+					// death animation plays.
 					tag = "Null";
 
 					GameObject ob_in_sound = Instantiate (sound_ob, this.transform.position, transform.rotation);

@@ -374,8 +374,8 @@ public class key_enter_script : MonoBehaviour {
         }
 
         // The build bar only reports being full here; build_level and build_level_exp are not
-        // changed in this method. The level-up cue plays once while build_level_up_sound_flag
-        // stays false, and Start re-arms it.
+        // changed in this method. The cue plays once, and build_level_up_sound_flag stays false
+        // until Start or a build, purchase or trap level-up re-arms it.
         if (build_level_exp_max <= build_level_exp) {
             // Copies build_plus_flag_once into build_plus_flag each frame while the build bar is
             // full.
